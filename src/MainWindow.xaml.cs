@@ -29,10 +29,10 @@ namespace Creatortool
         private void Create_XNFT(object sender, RoutedEventArgs e)
         {
             NewXNFT newXNFT = new NewXNFT();
-            // Show does not block, so the count below runs before any package is created and does
-            // not include it.
+            // Show does not block, so the count runs when the window is closed and includes the
+            // packages created in it.
+            newXNFT.Closed += (s, args) => CountFoldersAndUpdateUI();
             newXNFT.Show();
-            CountFoldersAndUpdateUI();
         }
 
         private void UpdatePath_Click(object sender, RoutedEventArgs e)
@@ -89,10 +89,10 @@ namespace Creatortool
 
                 // Selected Directory Path
                 Properties.Settings.Default.XNFTFolder = dlg.FileName;
-                // Here the setting holds the new folder itself, while the text box gets its
-                // parent, so the two can differ until the path is updated.
                 Properties.Settings.Default.Save();
-                nftLocalPath.Text = System.IO.Path.GetDirectoryName(dlg.FileName);
+                nftLocalPath.Text = dlg.FileName;
+                CountFoldersAndUpdateUI();
+                CheckBlockchain();
             }
         }
 
@@ -149,20 +149,15 @@ namespace Creatortool
             string currentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             string projectRoot = Path.Combine(currentDirectory, "Blockchain");
 
-            // The ledger setting is saved only when the folder is created; otherwise the value
-            // saved on an earlier run is used.
+            // The folder is created on the first start; the setting is saved on every start, so a
+            // reset or lost setting points at this folder again.
             if (!Directory.Exists(projectRoot))
             {
                 // Create the directory
                 Directory.CreateDirectory(projectRoot);
-                Properties.Settings.Default.Blockchain = projectRoot;
-                Properties.Settings.Default.Save();
             }
-            else
-            {
-                // Folder already exists, display a message box for the error type
-                MessageBox.Show("Error: Blockchain folder already exists.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
-            }
+            Properties.Settings.Default.Blockchain = projectRoot;
+            Properties.Settings.Default.Save();
         }
 
         public void CheckBlockchain()

@@ -47,9 +47,13 @@ namespace Creatortool
 
                     // Create folder structure
                     string xnftFolderPath = Path.Combine(folderLocation, xnftFolderName);
-                    // CreateDirectory does nothing if the folder exists, but File.Copy below
-                    // throws when the model file is already there, so re-creating a package with
-                    // the same names fails partway.
+                    // A package with the same names in this place is left as it is, since
+                    // File.Copy below and the read-only signature would fail partway.
+                    if (Directory.Exists(xnftFolderPath))
+                    {
+                        MessageBox.Show("An XNFT with this creator and name already exists here.", "XNFT Creator");
+                        return;
+                    }
                     Directory.CreateDirectory(xnftFolderPath);
 
                     // Create the "assets" folder

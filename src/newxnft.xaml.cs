@@ -1,4 +1,5 @@
 using Microsoft.Win32;
+using System.IO;
 using System.Windows;
 
 namespace Creatortool
@@ -15,7 +16,7 @@ namespace Creatortool
         {
             InitializeComponent();
 
-            MainWindow mainWindow = new MainWindow();
+            mainWindow1 = (MainWindow)Application.Current.MainWindow;
             xNFT = new XNFT();
         }
 
@@ -29,9 +30,8 @@ namespace Creatortool
             // Input fields
             string xnftName = xName.Text;
             string creatorName = txtAuthor.Text;
-            // This opens the file dialog again; cancelling returns null but leaves file_location
-            // as set by an earlier import, so creation can still go ahead with that file and no
-            // extension.
+            // This opens the file dialog again; cancelling returns null and leaves file_location
+            // as set by an earlier import, so creation goes ahead with that file and its extension.
             string selectedFileType = xNFT.ImportFile();
 
 
@@ -44,7 +44,7 @@ namespace Creatortool
             }
             else 
             {
-                selectedFileType = "";
+                selectedFileType = Path.GetExtension(xNFT.file_location)?.ToLower();
                 xNFT.RunXNFT(creatorName, xnftName, selectedFileType);  
             }
         }
