@@ -147,16 +147,16 @@ namespace Creatortool
         private void UpdateBlockchainFolderPath()
         {
             string currentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            string projectRoot = Path.Combine(currentDirectory, "Blockchain");
+            string blockchainFolderPath = Path.Combine(currentDirectory, "Blockchain");
 
             // The folder is created on the first start; the setting is saved on every start, so a
             // reset or lost setting points at this folder again.
-            if (!Directory.Exists(projectRoot))
+            if (!Directory.Exists(blockchainFolderPath))
             {
                 // Create the directory
-                Directory.CreateDirectory(projectRoot);
+                Directory.CreateDirectory(blockchainFolderPath);
             }
-            Properties.Settings.Default.Blockchain = projectRoot;
+            Properties.Settings.Default.Blockchain = blockchainFolderPath;
             Properties.Settings.Default.Save();
         }
 
@@ -177,16 +177,16 @@ namespace Creatortool
 
             int activeXNFT = 0;
 
-            foreach (string XNFTfolderPaths in XNFTdirectories)
+            foreach (string packageFolderPath in XNFTdirectories)
             {
                 try
                 {
 
-                    string xnftFile = Path.Combine(XNFTfolderPaths, "asset.xnft");
+                    string xnftFile = Path.Combine(packageFolderPath, "asset.xnft");
                     string contentOfXNFT = File.ReadAllText(xnftFile);
                     // The ledger copy is found by the package folder's own name, so renaming a
                     // package folder makes it count as invalid.
-                    string blockchainXNFT = Path.Combine(BlockchainFolderPath, Path.GetFileName(XNFTfolderPaths) + ".xnft");
+                    string blockchainXNFT = Path.Combine(BlockchainFolderPath, Path.GetFileName(packageFolderPath) + ".xnft");
                     string contentOfBlockchainXNFT = File.ReadAllText(blockchainXNFT);
 
                     // Compare the content of XNFT file and the blockchain XNFT file
@@ -200,7 +200,7 @@ namespace Creatortool
                 catch (Exception ex)
                 {
                     // Handle any exceptions that may occur when reading/writing the file
-                    MessageBox.Show("Error checking XNFT in folder " + XNFTfolderPaths + ": " + ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show("Error checking XNFT in folder " + packageFolderPath + ": " + ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
 
                 }
             }

@@ -18,7 +18,7 @@ namespace Creatortool
             }
             else
             {
-                SaveFileDialog folderBrowserDialog = new SaveFileDialog
+                SaveFileDialog saveFileDialog = new SaveFileDialog
                 {
                     Title = "Select XNFT Folder Location",
                     FileName = "XNFT",
@@ -27,12 +27,12 @@ namespace Creatortool
                     RestoreDirectory = true
                 };
 
-                bool? result = folderBrowserDialog.ShowDialog();
+                bool? result = saveFileDialog.ShowDialog();
 
                 if (result == true)
                 {
                     // Obtain the selected folder located 
-                    string folderLocation = Path.GetDirectoryName(folderBrowserDialog.FileName);
+                    string folderLocation = Path.GetDirectoryName(saveFileDialog.FileName);
 
                     //Local variable
                     string xnftDescription = "";

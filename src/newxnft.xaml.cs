@@ -11,12 +11,12 @@ namespace Creatortool
         /// path it stores is the one RunXNFT copies.
         /// </summary>
         private readonly XNFT xNFT;
-        private readonly MainWindow mainWindow1;
+        private readonly MainWindow mainWindow;
         public NewXNFT()
         {
             InitializeComponent();
 
-            mainWindow1 = (MainWindow)Application.Current.MainWindow;
+            mainWindow = (MainWindow)Application.Current.MainWindow;
             xNFT = new XNFT();
         }
 
