@@ -52,7 +52,7 @@ namespace Creatortool
             if (value == true)
             {
                 // Selected Directory Path
-                nftLocalPath.Text = System.IO.Path.GetDirectoryName(dlg.FileName);
+                nftLocalPath.Text = Path.GetDirectoryName(dlg.FileName);
                 // The stored path is the parent of the dialog's file name, because a file dialog
                 // is used to pick a folder.
                 Properties.Settings.Default.XNFTFolder = nftLocalPath.Text;

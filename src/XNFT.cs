@@ -34,16 +34,13 @@ namespace Creatortool
                     // Obtain the selected folder located 
                     string folderLocation = Path.GetDirectoryName(saveFileDialog.FileName);
 
-                    //Local variable
                     string xnftDescription = "";
-                    // The ledger check in MainWindow looks for "<package folder name>.xnft", and
-                    // the ledger copy below is named from these same parts, so both names must
-                    // change together.
+                    // The ledger check in MainWindow looks for "<package folder name>.xnft", so
+                    // the ledger copy below is named from this folder name.
                     string xnftFolderName = creatorName + "_" + xnftName + "_XNFT";
                     // The timestamp goes into the JSON and, with colons replaced, into a file
                     // name, e.g. "2024-01-05 14:30:00" becomes "2024-01-05 14-30-00".
-                    DateTime yeartime = DateTime.Now; // Get the current date and time
-                    string formattedDateTime = yeartime.ToString("yyyy-MM-dd HH:mm:ss"); // Format the date and time
+                    string formattedDateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); // Format the current date and time
 
                     // Create folder structure
                     string xnftFolderPath = Path.Combine(folderLocation, xnftFolderName);
@@ -66,11 +63,10 @@ namespace Creatortool
 
 
                     // Copy the selected file to the "assets" folder
-                    string sourceFilePath = file_location;
                     // The model file is named from xnftName plus the imported extension, and
                     // modelFile in the metadata points at the same relative path.
                     string destinationFilePath = Path.Combine(assetsFolderPath, xnftName + fileType);
-                    File.Copy(sourceFilePath, destinationFilePath);
+                    File.Copy(file_location, destinationFilePath);
 
                     // Create metadata file (XNFT file) with JSON content
                     string metadata = @"
@@ -128,7 +124,7 @@ namespace Creatortool
 
                     //Store the XNFT file into blockchain 
                     string blockChain = Properties.Settings.Default.Blockchain;
-                    string xnftFilePathInBlockchain = Path.Combine(blockChain, creatorName + "_" + xnftName + "_XNFT.xnft");
+                    string xnftFilePathInBlockchain = Path.Combine(blockChain, xnftFolderName + ".xnft");
                     // This text must stay byte-for-byte equal to asset.xnft, since CheckBlockchain
                     // counts a package as active only when the two files match exactly.
                     File.WriteAllText(xnftFilePathInBlockchain, metadata);
@@ -137,7 +133,7 @@ namespace Creatortool
                     //Confirmation message. 
                     MessageBox.Show("XNFT created.", "XNFT Creator");
 
-                    // Optional: Open the XNFT folder for the user
+                    // Open the XNFT folder for the user
                     Process.Start("explorer.exe", xnftFolderPath);
 
                 }
